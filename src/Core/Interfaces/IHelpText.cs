@@ -1,0 +1,8 @@
+namespace torneTec.SetupGen.PreMastersetup.Core.Interfaces
+{
+    public interface IHelpText
+    {
+        string GetHelpTitle();
+        string GetHelpHeaderText();
+    }
+}

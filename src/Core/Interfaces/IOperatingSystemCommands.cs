@@ -1,0 +1,7 @@
+namespace torneTec.SetupGen.PreMastersetup.Core.Interfaces
+{
+    public interface IOperatingSystemCommands
+    {
+        void RestartWindowsComputer();
+    }
+}
