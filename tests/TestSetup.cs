@@ -26,8 +26,8 @@ namespace torneTec.SetupGen.PreMastersetup.Tests
     {
         public const string WindowsVersionKey = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion";
         public const string NetFrameworkKey = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
-        public static readonly string ExeFolder = Path.GetDirectoryName(typeof(PreMsCore).Assembly.Location);
         public static readonly string ExePath = typeof(PreMsCore).Assembly.Location;
+        public static readonly string ExeFolder = Path.GetDirectoryName(ExePath);
         public static readonly string MasterSetup = Path.Combine(ExeFolder, DsPreMsConstants.MasterSetupFileName);
         public static readonly string Installer = Path.Combine(ExeFolder, DsPreMsConstants.DotNet48InstallerRelativePath);
         private static readonly string LogFile = Path.Combine(Path.GetTempPath(), DsPreMsConstants.LogFolderName, DsPreMsConstants.LogFileName);
