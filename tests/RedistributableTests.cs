@@ -13,34 +13,24 @@ namespace torneTec.SetupGen.PreMastersetup.Tests
         }
 
         [Fact]
-        public void MissingDotNetIsInstalledThenTheComputerRestarts()
+        public void MissingDotNetIsInstalledThenTheMasterSetupStarts()
         {
-            using(new Answers(("RedistributableInstallDialog", Answers.Click("OK")),
-                              ("RestartRequiredDialog", Answers.Click("checkBoxRestartSetup", "btnRestart"))))
+            using(new Answers(("RedistributableInstallDialog", Answers.Click("OK"))))
             {
-                Assert.Equal(1, TestSetup.Run("/x"));
+                Assert.Equal(0, TestSetup.Run("/x"));
             }
-            Assert.Equal("\"" + TestSetup.ExePath + "\" /x", TestSetup.RunOnce());
             Assert.Contains("The redistributable was installed, exit code 0.", TestSetup.Log());
-            Assert.Contains("torneTec Setup is restarting the computer...", TestSetup.Log());
+            Assert.Contains("The master setup ended with exit code 0.", TestSetup.Log());
         }
 
         [Fact]
-        public void CancelledInstallOrRestartStops()
+        public void CancelledInstallStops()
         {
             using(new Answers(("RedistributableInstallDialog", Answers.Click("Cancel"))))
             {
                 Assert.Equal(1, TestSetup.Run());
             }
             Assert.DoesNotContain("Installing the redistributable", TestSetup.Log());
-
-            using(new Answers(("RedistributableInstallDialog", Answers.Click("OK")),
-                              ("RestartRequiredDialog", Answers.Click("btnCancel"))))
-            {
-                Assert.Equal(1, TestSetup.Run());
-            }
-            Assert.Contains("User decided not to restart the computer.", TestSetup.Log());
-            Assert.Null(TestSetup.RunOnce());
         }
 
         [Fact]
@@ -55,13 +45,13 @@ namespace torneTec.SetupGen.PreMastersetup.Tests
         }
 
         [Fact]
-        public void UnattendedRunInstallsWithoutAskingAndStops()
+        public void UnattendedRunInstallsWithoutAsking()
         {
             using(new Answers())
             {
-                Assert.Equal(1, TestSetup.Run(CmdLineArgs.InstallParam, CmdLineArgs.NoGuiParam));
+                Assert.Equal(0, TestSetup.Run(CmdLineArgs.InstallParam, CmdLineArgs.NoGuiParam));
             }
-            Assert.Contains("The redistributable was installed, exit code 0.", TestSetup.Log());
+            Assert.Contains("The master setup ended with exit code 0.", TestSetup.Log());
 
             TestSetup.WriteScript(TestSetup.Installer, "exit 5");
             using(new Answers())

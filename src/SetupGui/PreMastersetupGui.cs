@@ -107,12 +107,13 @@ namespace torneTec.SetupGen.PreMastersetup.SetupGui
                 {
                     // Attach the callbacks before the dialog or background install starts, so no
                     // result is lost.
+                    redistributableManagement.RedistInstallSucceeded = OnRedistInstallSucceeded;
                     redistributableManagement.RedistInstallRestartRequired = OnRedistInstallRestartRequired;
                     redistributableManagement.RedistInstallError = OnRedistInstallError;
                     logger.Debug("Start AskRedistInstallRequired");
                     AskRedistInstallRequiredGui(redistributableManagement);
                     logger.Debug("End AskRedistInstallRequired");
-                    // Block until a callback signals: skip, install error or restart required.
+                    // Block until a callback signals: skip, install error, restart required or installed.
                     autoResetEvent.WaitOne();
                 }
             }
@@ -316,13 +317,20 @@ namespace torneTec.SetupGen.PreMastersetup.SetupGui
                 RedistInstallationSkipped = !installRedist.ShowRedistDialog(redistributableManagement);
             }
 
-            // Only the skip path signals here. After a started install, the error or restart
-            // callback gives the signal.
+            // Only the skip path signals here. After a started install, the outcome's callback
+            // gives the signal.
             if (RedistInstallationSkipped)
             {
                 autoResetEvent.Set();
             }
             return RedistInstallationSkipped;
+        }
+
+        private void OnRedistInstallSucceeded()
+        {
+            logger.Debug("OnRedistInstallSucceeded");
+            // No flag is set, so Run goes on to the master setup.
+            autoResetEvent.Set();
         }
 
         private bool OnRedistInstallRestartRequired(out bool retry)

@@ -18,6 +18,7 @@ namespace torneTec.SetupGen.PreMastersetup.Core.Implementation
         /// Optional: called when the installer has ended, before the outcome is reported.
         /// </summary>
         public Action RedistInstallationFinished;
+        public Action RedistInstallSucceeded;
         public RedistInstallRestartRequiredHandler RedistInstallRestartRequired;
         public Action<string> RedistInstallError;
 
@@ -29,8 +30,8 @@ namespace torneTec.SetupGen.PreMastersetup.Core.Implementation
         }
 
         /// <summary>
-        /// Runs the installer quietly and waits. Ends in exactly one call of RedistInstallRestartRequired
-        /// or RedistInstallError.
+        /// Runs the installer quietly and waits. Ends in exactly one call of RedistInstallSucceeded,
+        /// RedistInstallRestartRequired or RedistInstallError.
         /// </summary>
         public void InstallMissingRedistributable()
         {
@@ -51,12 +52,16 @@ namespace torneTec.SetupGen.PreMastersetup.Core.Implementation
             }
             RedistInstallationFinished?.Invoke();
 
-            // 1641 and 3010: installed, a restart is needed to finish.
+            // 0: installed; 1641 and 3010: installed, a restart is needed to finish.
             if(error == null && (exitCode == 0 || exitCode == 1641 || exitCode == 3010))
             {
                 logger.Info("The redistributable was installed, exit code " + exitCode + ".");
                 bool retry;
-                if(RedistInstallRestartRequired(out retry) && retry)
+                if(exitCode == 0)
+                {
+                    RedistInstallSucceeded();
+                }
+                else if(RedistInstallRestartRequired(out retry) && retry)
                 {
                     OperatingSystemCommands.RegisterRunOnce(runOnceCommand);
                 }

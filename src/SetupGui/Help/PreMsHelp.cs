@@ -32,12 +32,14 @@ namespace torneTec.SetupGen.PreMastersetup.SetupGui.Help
         /// </summary>
         public void ShowHelp()
         {
-            var dialog = new HelpDialog()
+            using(var dialog = new HelpDialog()
             {
                 Text = helpTitle,
                 textBoxHelpText = { Text = helpText }
-            };
-            dialog.ShowDialog();
+            })
+            {
+                dialog.ShowDialog();
+            }
         }
 
     }
