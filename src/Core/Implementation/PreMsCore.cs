@@ -59,11 +59,6 @@ namespace torneTec.SetupGen.PreMastersetup.Core.Implementation
             PreBsCmdLineStates states = new PreBsCmdLineStates
             {
                 Help = args.Contains(CmdLineArgs.HelpParam),
-                NoGui = args.Contains(CmdLineArgs.NoGuiParam),
-                Install = args.Contains(CmdLineArgs.InstallParam),
-                Modify = args.Contains(CmdLineArgs.ModifyParam),
-                Repair = args.Contains(CmdLineArgs.RepairParam),
-                UnInstall = args.Contains(CmdLineArgs.UnInstallParam),
                 SourcePathSupportsRestart = !(setupFolder + Path.DirectorySeparatorChar).StartsWith(tempFolder, StringComparison.OrdinalIgnoreCase)
             };
             CommandLineStatesInitializedHandler(states);
