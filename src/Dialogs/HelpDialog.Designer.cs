@@ -62,7 +62,7 @@ namespace torneTec.SetupGen.PreMastersetup.Dialogs
             this.btnOk.TabIndex = 0;
             this.btnOk.Text = "OK";
             this.btnOk.UseVisualStyleBackColor = true;
-            this.btnOk.Click += new System.EventHandler(this.button1_Click);
+            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             // 
             // HelpDialog
             // 

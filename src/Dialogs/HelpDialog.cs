@@ -14,7 +14,7 @@ namespace torneTec.SetupGen.PreMastersetup.Dialogs
         /// <summary>
         /// Wired to btnOk. Closing the form ends the modal ShowDialog call.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             Close();
         }
