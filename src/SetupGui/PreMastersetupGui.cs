@@ -295,14 +295,12 @@ namespace torneTec.SetupGen.PreMastersetup.SetupGui
         }
 
         /// <summary>
-        /// Casts the argument, so anything other than a RedistributableManagement throws
-        /// InvalidCastException. Returns true when the install was skipped.
+        /// Returns true when the install was skipped.
         /// </summary>
-        private bool AskRedistInstallRequiredGui(Object obj)
+        private bool AskRedistInstallRequiredGui(RedistributableManagement redistributableManagement)
         {
             RedistInstallationSkipped = false;
             logger.Debug("OnAskRedistInstallRequired");
-            RedistributableManagement redistributableManagement = (RedistributableManagement) obj;
             PreMsInstallRedist installRedist = new PreMsInstallRedist(logger);
 
             // Unattended runs install without asking. The outcome arrives through the callbacks,
