@@ -40,12 +40,9 @@ namespace torneTec.SetupGen.PreMastersetup.SetupGui
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US", false);
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US", false);
 
-            PreMsLogger preSetupLogger =
-                new PreMsLogger(new System.Collections.Generic.List<ILogger> {
-                    new PlainTextLogger()
-                });
-
-            _logger = preSetupLogger;
+            _logger = new PreMsLogger(new System.Collections.Generic.List<ILogger> {
+                new PlainTextLogger()
+            });
 
             _logger.Info("--------------- Starting "+ Resources.Name_PreMastersetup + "  ---------------");
 
